@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Loads the example's scenes as the start does, with PlayerPrefs in this run's own folder.</summary>
+public static class Play
+{
+	[ModuleInitializer]
+	internal static void Setup()
+	{
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid());
+		SceneManager.sceneLoaded += Scenes.Build;
+	}
+
+	/// <summary>Clears the prefs (unless kept), launches the game and runs its first frames.</summary>
+	public static GameCore Launch(bool keep_prefs = false)
+	{
+		Host.Clear();
+		if (!keep_prefs)
+			PlayerPrefs.DeleteAll();
+		SceneManager.LoadScene("init");
+		Host.Run(0.05f);
+		return GameCore.instance;
+	}
+
+	public static Collider Body => GameCore.instance.player.GetComponent<Collider>();
+
+	public static void Touch(Component target) => target.SendMessage("OnTriggerEnter", Body);
+
+	public static FollowerController Waiting => Object.FindObjectsOfType<FollowerController>().First(f => !f.follow);
+
+	public static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
+}
