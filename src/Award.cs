@@ -21,8 +21,9 @@ public class Award : MonoBehaviour
 
     public void UseAward()
     {
-        // Only records the amount; the coins are granted when Awards sees the app resume.
+        // Records the amount; the coins are granted when Awards sees the app resume.
         FindObjectOfType<Awards>().to_be_awarded = money;
+        GlobalVars.award = money;
         gameObject.SetActive(false);
         PlayerPrefs.SetInt(gameObject.name, 1);
         PlayerPrefs.Save();

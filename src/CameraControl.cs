@@ -33,6 +33,6 @@ public class CameraControl : MonoBehaviour
 
     public void SetTarget(Transform t)
     {
-
+        target = t;
     }
 }

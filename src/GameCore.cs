@@ -433,11 +433,13 @@ public class GameCore : MonoBehaviour {
 
 	public void RepopulateShop() {
 		// Only paid items are listed in shop_buttons, so the free first button is not destroyed
-		// here and is created again. unlocked_cars is not reset and keeps adding up.
+		// here and is created again. The count and the locked list start afresh.
 		price_tags_set = false;
 		foreach (GameObject go in shop_buttons) {
 			Destroy (go);
 		}
+		unlocked_cars = 0;
+		FindObjectOfType<ShopManager> ().locked_items.Clear ();
 
 		PopulateShop ();
 		if (pressed_shop_button != null) {

@@ -155,6 +155,7 @@ public class PlayerController : MonoBehaviour
     }
     void OnCollisionEnter(Collision collision)
     {
+        sitting_transform = collision.transform;
     }
 
     public void SetCarModel()

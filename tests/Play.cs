@@ -37,3 +37,9 @@ public static class Play
 
 	public static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
 }
+
+public static class Is
+{
+	public static void Near(Vector3 expected, Vector3 actual) =>
+		Xunit.Assert.True((expected - actual).magnitude < 1e-3f, $"expected {expected}, got {actual}");
+}
