@@ -31,7 +31,12 @@ public static class Play
 
 	public static Collider Body => GameCore.instance.player.GetComponent<Collider>();
 
-	public static void Touch(Component target) => target.SendMessage("OnTriggerEnter", Body);
+	/// <summary>The player's contact with the target, then a frame.</summary>
+	public static void Touch(Component target)
+	{
+		target.SendMessage("OnTriggerEnter", Body);
+		Host.Frame();
+	}
 
 	public static FollowerController Waiting => Object.FindObjectsOfType<FollowerController>().First(f => !f.follow);
 

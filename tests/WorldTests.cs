@@ -23,7 +23,7 @@ public class WorldTests
 		projector.AddComponent<KeepProjectorDown>();
 		core.player.transform.position = new Vector3(3f, 0f, 5f);
 		core.player.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
-		Host.Frame();
+		Host.Run(0.05f);
 		Is.Near(new Vector3(4f, 8f, 0f), cam.transform.position);
 		Is.Near(new Vector3(0f, -0.8f, 0.6f), cam.transform.forward);
 		Is.Near(new Vector3(3f, 2f, 5f), tracker.transform.position);
