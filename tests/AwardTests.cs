@@ -29,7 +29,7 @@ public class AwardTests
 		GameObject confirm = GameObject.Find("Canvas").transform.Find("award_rate").gameObject;
 		confirm.SetActive(true);
 		Assert.Equal("+ 20", confirm.transform.GetComponentInChildren<UnityEngine.UI.Text>().text);
-		Play.Launch(keep_prefs: true);
+		Play.Relaunch();
 		Assert.Null(GameObject.Find("award_rate"));
 		Assert.NotNull(GameObject.Find("award_share"));
 	}

@@ -26,7 +26,7 @@ public class GameTests
 		PlayerPrefs.SetInt("money", 42);
 		PlayerPrefs.SetInt("best_score", 7);
 		PlayerPrefs.SetInt("selected_item", 2);
-		core = Play.Launch(keep_prefs: true);
+		core = Play.Relaunch();
 		Assert.Equal("German", GlobalVars.language);
 		Assert.Equal((42, 7, "42"), (core.money, core.best_score, core.t_money.text));
 		Assert.Equal(new[] { true, false, false, false, false },

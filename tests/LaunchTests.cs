@@ -8,7 +8,7 @@ public class LaunchTests
 	public void Each_launch_is_counted_and_opens_the_game()
 	{
 		Play.Launch();
-		Play.Launch(keep_prefs: true);
+		Play.Relaunch();
 		Assert.Equal(2, PlayerPrefs.GetInt("launches"));
 		Assert.Equal(2, GlobalVars.launches);
 		Assert.Equal("1000000000", GlobalVars.ios_app_id);

@@ -18,12 +18,19 @@ public static class Play
 		SceneManager.sceneLoaded += Scenes.Build;
 	}
 
-	/// <summary>Clears the prefs (unless kept), launches the game and runs its first frames.</summary>
-	public static GameCore Launch(bool keep_prefs = false)
+	/// <summary>Launches the game with only the given prefs saved.</summary>
+	public static GameCore Launch(params (string key, int value)[] prefs)
+	{
+		PlayerPrefs.DeleteAll();
+		foreach (var (key, value) in prefs)
+			PlayerPrefs.SetInt(key, value);
+		return Relaunch();
+	}
+
+	/// <summary>Launches the game and runs its first frames.</summary>
+	public static GameCore Relaunch()
 	{
 		Host.Clear();
-		if (!keep_prefs)
-			PlayerPrefs.DeleteAll();
 		SceneManager.LoadScene("init");
 		Host.Run(0.05f);
 		return GameCore.instance;

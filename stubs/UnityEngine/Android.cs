@@ -8,12 +8,18 @@ namespace UnityEngine
 	public class AndroidJavaObject
 	{
 		public readonly string className;
+		/// <summary>What the object was made from.</summary>
+		public readonly object[] args;
 		/// <summary>Each call: the method's name, then its arguments.</summary>
 		public readonly List<object[]> calls = new List<object[]>();
 		/// <summary>The last intent started.</summary>
 		public static AndroidJavaObject started;
 
-		public AndroidJavaObject(string className, params object[] args) => this.className = className;
+		public AndroidJavaObject(string className, params object[] args)
+		{
+			this.className = className;
+			this.args = args;
+		}
 
 		void Record(string method, object[] args) => calls.Add(new object[] { method }.Concat(args).ToArray());
 
