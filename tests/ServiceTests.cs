@@ -105,7 +105,7 @@ public class ServiceTests
 		Assert.True(Social.localUser.authenticated);
 		Assert.Equal(new[] { GPGSids.achievement_unlock_a_character, GPGSids.achievement_beginner, GPGSids.achievement_veteran,
 			GPGSids.achievement_champion, GPGSids.achievement_unbelievable }, social.achievements);
-		int[] tiers = { 9, 10, 20, 60, 100 };
+		int[] tiers = { 9, 10, 20, 50, 99, 100 };
 		string[] unlocked = tiers.Select(score =>
 		{
 			games.unlocked.Clear();
@@ -113,7 +113,7 @@ public class ServiceTests
 			social.ManageGameOver();
 			return games.unlocked.SingleOrDefault();
 		}).ToArray();
-		Assert.Equal(new[] { null, social.achievements[1], social.achievements[2], social.achievements[3], social.achievements[4] }, unlocked);
+		Assert.Equal(new[] { null, social.achievements[1], social.achievements[2], social.achievements[3], social.achievements[3], social.achievements[4] }, unlocked);
 		Assert.Equal(100, games.scores[social.leaderboard]);
 		social.IncrementAchievement(social.achievements[2]);
 		Assert.Equal(1, games.steps[social.achievements[2]]);
