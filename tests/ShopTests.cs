@@ -79,11 +79,11 @@ public class ShopTests
 		GameCore core = Play.Launch();
 		core.GoShop();
 		Host.Frame();
-		core.shop_buttons[1].GetComponent<ShopItemButton>().BuyIAP();
+		Item(core, 3).BuyIAP();
 		core.RepopulateShop();
 		Host.Frame();
 		Assert.Equal(3, PlayerPrefs.GetInt("selected_item"));
-		Assert.False(core.shop_buttons[1].GetComponent<ShopItemButton>().button);
+		Assert.False(Item(core, 3).button);
 		Assert.Equal(1, core.unlocked_cars);
 		ShopManager shop = core.GetComponent<ShopManager>();
 		Assert.Equal(new[] { "2", "4" }, shop.locked_items.Where(i => i).Select(i => i.GetComponent<ShopItemButton>().item_save_name));
