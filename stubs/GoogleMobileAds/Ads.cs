@@ -36,7 +36,7 @@ namespace GoogleMobileAds.Api
 		/// <summary>The last banner made, for the host.</summary>
 		public static BannerView last;
 		public readonly string ad_unit_id;
-		public bool loaded, showing, destroyed;
+		public bool showing, destroyed;
 
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position)
 		{
@@ -44,7 +44,9 @@ namespace GoogleMobileAds.Api
 			last = this;
 		}
 
-		public void LoadAd(AdRequest request) => loaded = ad_unit_id != "";
+		public void LoadAd(AdRequest request)
+		{
+		}
 
 		public void Show()
 		{
