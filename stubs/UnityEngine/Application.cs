@@ -67,23 +67,11 @@ namespace UnityEngine
 		}
 
 		static Store store;
-		static string loaded_from;
 
 		static string File_path => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
 
-		/// <summary>Read at first use, and again when persistentDataPath changes.</summary>
-		static Store Data
-		{
-			get
-			{
-				if (store == null || loaded_from != File_path)
-				{
-					loaded_from = File_path;
-					store = File.Exists(loaded_from) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(loaded_from)) : new Store();
-				}
-				return store;
-			}
-		}
+		/// <summary>Read at first use.</summary>
+		static Store Data => store ??= File.Exists(File_path) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(File_path)) : new Store();
 
 		public static bool HasKey(string key) => Data.ints.ContainsKey(key) || Data.strings.ContainsKey(key);
 		public static int GetInt(string key) => Data.ints.TryGetValue(key, out int v) ? v : 0;
