@@ -417,8 +417,8 @@ public class GameCore : MonoBehaviour {
 				PlayerPrefs.SetInt ("item" + 1, 1);
 			} else {
 				new_item.GetComponent<ShopItemButton> ().iap_name = shop_names [item_num].Replace (' ', '_');
-				shop_buttons.Add (new_item);
 			}
+			shop_buttons.Add (new_item);
 			int item_exists = PlayerPrefs.HasKey ("item" + new_item.GetComponent<ShopItemButton> ().item_save_name) ? PlayerPrefs.GetInt ("item" + new_item.GetComponent<ShopItemButton> ().item_save_name) : 0;
 			if (item_exists == 1) {
 				unlocked_cars++;
@@ -432,8 +432,8 @@ public class GameCore : MonoBehaviour {
 	}
 
 	public void RepopulateShop() {
-		// Only paid items are listed in shop_buttons, so the free first button is not destroyed
-		// here and is created again. The count and the locked list start afresh.
+		// Every button, the free one included, is replaced. The pressed item is saved as owned
+		// first, so the count and the locked list start afresh with it.
 		price_tags_set = false;
 		foreach (GameObject go in shop_buttons) {
 			Destroy (go);
@@ -441,11 +441,11 @@ public class GameCore : MonoBehaviour {
 		unlocked_cars = 0;
 		FindObjectOfType<ShopManager> ().locked_items.Clear ();
 
-		PopulateShop ();
 		if (pressed_shop_button != null) {
 			pressed_shop_button.GetComponent<ShopItemButton> ().SelectButtonAfterIAP ();
 			pressed_shop_button = null;
 		}
+		PopulateShop ();
 	}
 
 	public void OpenNewCarPanel() {

@@ -6,7 +6,7 @@ using Xunit;
 
 public class ShopTests
 {
-	static ShopItemButton Item(GameCore core, int id) => core.shop_buttons[id - 2].GetComponent<ShopItemButton>();
+	static ShopItemButton Item(GameCore core, int id) => core.shop_buttons[id - 1].GetComponent<ShopItemButton>();
 
 	[Fact]
 	public void Shop_lists_owned_and_locked_cars_and_selection_reaches_the_player()
@@ -76,7 +76,7 @@ public class ShopTests
 	[Fact]
 	public void Purchase_owns_and_selects_the_pressed_car_and_counts_each_car_once()
 	{
-		GameCore core = Play.Launch();
+		GameCore core = Play.Launch(("money", 150));
 		core.GoShop();
 		Host.Frame();
 		Item(core, 3).BuyIAP();
@@ -84,9 +84,22 @@ public class ShopTests
 		Host.Frame();
 		Assert.Equal(3, PlayerPrefs.GetInt("selected_item"));
 		Assert.False(Item(core, 3).button);
-		Assert.Equal(1, core.unlocked_cars);
+		Item(core, 2).BuyIAP();
+		core.RepopulateShop();
+		Host.Frame();
+		Assert.Equal(new[] { "1", "2", "3", "4" }, core.shop_content.GetComponentsInChildren<ShopItemButton>().Select(i => i.item_save_name).OrderBy(n => n));
+		Assert.Equal(3, core.unlocked_cars);
 		ShopManager shop = core.GetComponent<ShopManager>();
-		Assert.Equal(new[] { "2", "4" }, shop.locked_items.Where(i => i).Select(i => i.GetComponent<ShopItemButton>().item_save_name));
-		Assert.Equal(2, shop.locked_items.Count);
+		Assert.Equal(new[] { "4" }, shop.locked_items.Select(i => i.GetComponent<ShopItemButton>().item_save_name));
+		Item(core, 4).BuyIAP();
+		core.RepopulateShop();
+		core.CloseShop();
+		core.GameReady();
+		core.GameStart();
+		Host.Run(0.5f);
+		core.GameOver();
+		Host.Run(3.2f);
+		Assert.True(core.pnl_gameover.activeSelf);
+		Assert.False(core.btn_get_new_car.activeSelf);
 	}
 }
