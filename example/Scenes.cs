@@ -100,7 +100,7 @@ public static class Scenes
 		Add<Rigidbody>(player);
 		Add<BoxCollider>(player);
 		PlayerController pc = Add<PlayerController>(player);
-		pc.buffer_size = 1000;
+		pc.buffer_size = 5000;
 		pc.forward_force = 3f;
 		pc.up_force = 4f;
 		pc.turn_speed = 2f;

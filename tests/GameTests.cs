@@ -73,10 +73,10 @@ public class GameTests
 		Host.Run(0.5f);
 		Assert.InRange((car.transform.rotation.eulerAngles.y + 180f) % 360f, 179f, 181f);
 		int index = car.index;
-		Host.Run(20f);
+		Host.Run(100f);
 		Assert.InRange(car.index, index - 1, index + 1);
-		Assert.Equal(1000, car.follow_data.Length);
-		Assert.InRange((car.transform.position - car.follow_data[(car.index + 999) % 1000].pos).magnitude, 0.05f, 0.07f);
+		Assert.Equal(5000, car.follow_data.Length);
+		Assert.InRange((car.transform.position - car.follow_data[(car.index + 4999) % 5000].pos).magnitude, 0.05f, 0.07f);
 	}
 
 	[Fact]
@@ -94,7 +94,7 @@ public class GameTests
 		Host.Run(1f);
 		Assert.Equal(car.last_fps / 2 * 2, second.my_offset);
 		Assert.Equal(car.follow_data[second.my_index].pos, second.transform.position);
-		Assert.Equal(car.follow_data[(car.index - car.last_fps / 2 + 1000) % 1000].pos, first.transform.position);
+		Assert.Equal(car.follow_data[(car.index - car.last_fps / 2 + 5000) % 5000].pos, first.transform.position);
 		Play.Touch(first);
 		Assert.True(car.stopped);
 	}
