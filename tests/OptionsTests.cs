@@ -90,6 +90,15 @@ public class OptionsTests
 		other.AddComponent<MyLocale>().text_id = "play";
 		Host.Frame();
 		Assert.Equal(("unknown", "play"), (odd.GetComponent<Text>().text, other.GetComponent<Text>().text));
+		GlobalVars.language = "Russian";
+		var back = new GameObject("back");
+		back.AddComponent<Text>().text = "back";
+		back.AddComponent<MyLocale>().text_id = "back";
+		var resume = new GameObject("continue");
+		resume.AddComponent<Text>().text = "continue";
+		resume.AddComponent<MyLocale>().text_id = "continue";
+		Host.Frame();
+		Assert.Equal(("НАЗАД", "ПРОДОЛЖИТЬ"), (back.GetComponent<Text>().text, resume.GetComponent<Text>().text));
 		GameCore.instance.GoScene("language");
 		Host.Frame();
 		Host.Press(KeyCode.Escape);
