@@ -53,6 +53,7 @@ public class Awards : MonoBehaviour {
         if(!paused && was_away){
             was_away = false;
             ConfirmAward(to_be_awarded);
+            to_be_awarded = 0;
         }
     }
 
