@@ -31,7 +31,7 @@ public class Share : MonoBehaviour {
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message_text1 + " " + s_score + " " + message_text2 + " Get it from: " + gameurl);
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), subject_text);
-            intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+            intentObject.Call<AndroidJavaObject>("setType", "image/png");
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
             // Launches the send intent from the current Unity activity.
