@@ -67,6 +67,15 @@ public class OptionsTests
 
 	static string PlayLabel() => Play.Find<Text>("lbl_play").text;
 
+	static Text Label(string text, string text_id)
+	{
+		var label = new GameObject(text_id);
+		label.AddComponent<MyLocale>().text_id = text_id;
+		Text shown = label.AddComponent<Text>();
+		shown.text = text;
+		return shown;
+	}
+
 	[Fact]
 	public void Labels_show_the_chosen_language_upper_cased()
 	{
@@ -80,25 +89,17 @@ public class OptionsTests
 		Host.Frame();
 		Assert.Equal(("game", "Polish"), (SceneManager.GetActiveScene().name, PlayerPrefs.GetString("language")));
 		Assert.Equal("GRAJ", PlayLabel());
-		var odd = new GameObject("odd");
-		odd.AddComponent<Text>().text = "unknown";
-		odd.AddComponent<MyLocale>().text_id = "no such id";
+		Text odd = Label("unknown", "no such id");
 		Host.Frame();
 		GlobalVars.language = "Klingon";
-		var other = new GameObject("other");
-		other.AddComponent<Text>().text = "play";
-		other.AddComponent<MyLocale>().text_id = "play";
+		Text other = Label("play", "play");
 		Host.Frame();
-		Assert.Equal(("unknown", "play"), (odd.GetComponent<Text>().text, other.GetComponent<Text>().text));
+		Assert.Equal(("unknown", "play"), (odd.text, other.text));
 		GlobalVars.language = "Russian";
-		var back = new GameObject("back");
-		back.AddComponent<Text>().text = "back";
-		back.AddComponent<MyLocale>().text_id = "back";
-		var resume = new GameObject("continue");
-		resume.AddComponent<Text>().text = "continue";
-		resume.AddComponent<MyLocale>().text_id = "continue";
+		Text back = Label("back", "back");
+		Text resume = Label("continue", "continue");
 		Host.Frame();
-		Assert.Equal(("НАЗАД", "ПРОДОЛЖИТЬ"), (back.GetComponent<Text>().text, resume.GetComponent<Text>().text));
+		Assert.Equal(("НАЗАД", "ПРОДОЛЖИТЬ"), (back.text, resume.text));
 		GameCore.instance.GoScene("language");
 		Host.Frame();
 		Host.Press(KeyCode.Escape);
