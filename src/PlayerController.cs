@@ -23,7 +23,7 @@ public class PlayerController : MonoBehaviour
     private bool turn_right = false;
     private int frame_count = 0;
     public int last_fps = 0;
-    public Coords1[] follow_data;
+    public RecordedPose[] follow_data;
     public int index = 0;
     public bool stopped = false;
 
@@ -34,10 +34,10 @@ public class PlayerController : MonoBehaviour
 	{
         // buffer_size must be positive. The entries are created up front so FixedUpdate only
         // writes their fields.
-        follow_data = new Coords1[buffer_size];
+        follow_data = new RecordedPose[buffer_size];
         for(int i=0;i<follow_data.Length;i++)
         {
-            follow_data[i] = new Coords1();
+            follow_data[i] = new RecordedPose();
         }
     }
 

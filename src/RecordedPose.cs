@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A recorded pose; the default is the origin with no rotation.
 /// </summary>
-public class Coords1
+public class RecordedPose
 {
     public Vector3 pos = Vector3.zero;
     public Quaternion rot = Quaternion.Euler(0, 0, 0);
