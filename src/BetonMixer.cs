@@ -35,7 +35,7 @@ public class BetonMixer : MonoBehaviour {
             guy.GetComponent<BoxCollider>().enabled = true;
 
             guy.GetComponent<Rigidbody>().velocity = Vector3.up * Random.Range(5, 6) + transform.forward * 1.5f;
-            guy.GetComponent<Rigidbody>().angularVelocity = new Vector3(Random.Range(-4, 4), Random.Range(-4, 4), Random.Range(-4, 4)); ;
+            guy.GetComponent<Rigidbody>().angularVelocity = new Vector3(Random.Range(-4, 4), Random.Range(-4, 4), Random.Range(-4, 4));
         }
     }
 }

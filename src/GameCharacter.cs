@@ -41,7 +41,7 @@ public class GameCharacter : MonoBehaviour
     /// </summary>
     void OnCrash()
     {
-        Animator anim = GetComponent<Animator>() as Animator;
+        Animator anim = GetComponent<Animator>();
         anim.Stop();
 
         foreach (GameObject go in body_parts)

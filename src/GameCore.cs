@@ -322,7 +322,7 @@ public class GameCore : MonoBehaviour {
 		fol.name = "Follower";
 		fol.tag = "Follower";
 		fol.GetComponent<FollowerController> ().SetCarModel ();
-		fol.transform.localRotation = Quaternion.Euler (0, (float)UnityEngine.Random.Range (0, 360), 0);
+		fol.transform.localRotation = Quaternion.Euler (0, UnityEngine.Random.Range (0, 360), 0);
 
 		SpawnMoney ();
 		SpawnScissors ();
@@ -339,7 +339,7 @@ public class GameCore : MonoBehaviour {
 			GameObject fol = (GameObject)UnityEngine.Object.Instantiate (banknote, pos, Quaternion.Euler (0.0f, 0.0f, 0.0f));
 			fol.name = "money";
 
-			fol.transform.localRotation = Quaternion.Euler (0, (float)UnityEngine.Random.Range (0, 360), 0);
+			fol.transform.localRotation = Quaternion.Euler (0, UnityEngine.Random.Range (0, 360), 0);
 		}
 	}
 
@@ -356,7 +356,7 @@ public class GameCore : MonoBehaviour {
 			GameObject fol = (GameObject)UnityEngine.Object.Instantiate (scissors, pos, Quaternion.Euler (0.0f, 0.0f, 0.0f));
 			fol.name = "scissors";
 
-			fol.transform.localRotation = Quaternion.Euler (0, (float)UnityEngine.Random.Range (0, 360), 0);
+			fol.transform.localRotation = Quaternion.Euler (0, UnityEngine.Random.Range (0, 360), 0);
 		}
 	}
 

@@ -29,7 +29,7 @@ public class MilitaryTroopTransport : MonoBehaviour
             // Int Random.Range excludes the top, so the up speed is always 5 and each spin axis is
             // -4 to 3.
             guy.GetComponent<Rigidbody>().velocity = Vector3.up * Random.Range(5,6) + transform.forward * 1.5f;
-            guy.GetComponent<Rigidbody>().angularVelocity = new Vector3(Random.Range(-4, 4), Random.Range(-4, 4), Random.Range(-4, 4)); ;
+            guy.GetComponent<Rigidbody>().angularVelocity = new Vector3(Random.Range(-4, 4), Random.Range(-4, 4), Random.Range(-4, 4));
         }
     }
 }

@@ -50,7 +50,7 @@ public class PlayerController : MonoBehaviour
             {
                 // models needs a slot for every direct child. Deeper descendants are skipped by
                 // the parent check.
-                models[(count++)] = child.gameObject;
+                models[count++] = child.gameObject;
 
             }
         }

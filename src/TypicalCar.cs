@@ -34,13 +34,13 @@ public class TypicalCar : MonoBehaviour
             // Up speed is always 5 because the int Random.Range upper bound is exclusive; spin
             // axes range -4 to 3.
             guy.GetComponent<Rigidbody>().velocity = Vector3.up * Random.Range(5, 6) + transform.forward * 1.5f;
-            guy.GetComponent<Rigidbody>().angularVelocity = new Vector3(Random.Range(-4, 4), Random.Range(-4, 4), Random.Range(-4, 4)); ;
+            guy.GetComponent<Rigidbody>().angularVelocity = new Vector3(Random.Range(-4, 4), Random.Range(-4, 4), Random.Range(-4, 4));
         }
 
         // Not every car has an Animator, so it is stopped only when present; passengers are
         // already detached before this.
         if(GetComponent<Animator>() != null){
-            Animator anim = GetComponent<Animator>() as Animator;
+            Animator anim = GetComponent<Animator>();
             anim.Stop();
         }
     }
