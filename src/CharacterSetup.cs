@@ -7,11 +7,6 @@ using UnityEngine;
 public class CharacterSetup : MonoBehaviour
 {
 
-    public CharacterSetup()
-    {
-
-    }
-
     public void SetupCharacter()
     {
         // The root's collider is a thin pad of 0.4 by 0.1 by 0.4 around the feet.
