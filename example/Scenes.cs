@@ -62,7 +62,7 @@ public static class Scenes
 		admob.use_banners = true;
 		admob.first_after = 1;
 		admob.then_every = 2;
-		RewardBasedVideoAd.unit_rewards[video_unit] = new Reward { Type = "coins", Amount = 20 };
+		RewardBasedVideoAd.unit_rewards[video_unit] = new Reward { Amount = 20 };
 		Add<SocialInit>(Obj("SocialInit")).social_enabled = true;
 	}
 

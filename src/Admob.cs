@@ -196,9 +196,7 @@ public class Admob : MonoBehaviour {
     /// </summary>
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
-        int amt = Mathf.FloorToInt((float)amount);
+        int amt = Mathf.FloorToInt((float)args.Amount);
 
         if (GameCore.instance != null)
         {

@@ -37,8 +37,7 @@ public static class HelperTools {
 		} else {
 			int mins = (int)Mathf.Floor (timer / 60.0f);
 			int secs = (int)(timer - (mins * 60));
-			float milsecs1 = (timer - ((mins * 60) + secs)) * 100;
-			int milsecs = (int)milsecs1;
+			int milsecs = (int)((timer - ((mins * 60) + secs)) * 100);
 			string mins_str = mins.ToString ();
 			string secs_str = secs.ToString ();
 			string milsecs_str = milsecs.ToString ();

@@ -27,7 +27,6 @@ namespace GoogleMobileAds.Api
 
 	public class Reward : EventArgs
 	{
-		public string Type { get; set; }
 		public double Amount { get; set; }
 	}
 
@@ -140,7 +139,7 @@ namespace GoogleMobileAds.Api
 			Debug.Log("[ads] video shown");
 			OnAdOpening?.Invoke(this, EventArgs.Empty);
 			OnAdStarted?.Invoke(this, EventArgs.Empty);
-			OnAdRewarded?.Invoke(this, reward ?? new Reward { Type = "", Amount = 0 });
+			OnAdRewarded?.Invoke(this, reward ?? new Reward { Amount = 0 });
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
 		}
 	}
