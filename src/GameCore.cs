@@ -336,10 +336,10 @@ public class GameCore : MonoBehaviour {
 			pos = tiles [UnityEngine.Random.Range (0, tiles.Length)].transform.position;
 			pos.Set (pos.x - 1.0f, 0, pos.z + 1.0f);
 			
-			GameObject fol = (GameObject)UnityEngine.Object.Instantiate (banknote, pos, Quaternion.Euler (0.0f, 0.0f, 0.0f));
-			fol.name = "money";
+			GameObject new_money = (GameObject)UnityEngine.Object.Instantiate (banknote, pos, Quaternion.Euler (0.0f, 0.0f, 0.0f));
+			new_money.name = "money";
 
-			fol.transform.localRotation = Quaternion.Euler (0, UnityEngine.Random.Range (0, 360), 0);
+			new_money.transform.localRotation = Quaternion.Euler (0, UnityEngine.Random.Range (0, 360), 0);
 		}
 	}
 
@@ -353,21 +353,21 @@ public class GameCore : MonoBehaviour {
 			pos = tiles [UnityEngine.Random.Range (0, tiles.Length)].transform.position;
 			pos.Set (pos.x - 1.0f, 0, pos.z + 1.0f);
 
-			GameObject fol = (GameObject)UnityEngine.Object.Instantiate (scissors, pos, Quaternion.Euler (0.0f, 0.0f, 0.0f));
-			fol.name = "scissors";
+			GameObject new_scissors = (GameObject)UnityEngine.Object.Instantiate (scissors, pos, Quaternion.Euler (0.0f, 0.0f, 0.0f));
+			new_scissors.name = "scissors";
 
-			fol.transform.localRotation = Quaternion.Euler (0, UnityEngine.Random.Range (0, 360), 0);
+			new_scissors.transform.localRotation = Quaternion.Euler (0, UnityEngine.Random.Range (0, 360), 0);
 		}
 	}
 
 	public void UseScissors() {
 		// Followers whose queue position is above the new length are removed. For example, length
 		// 10 with a cut of 3 keeps positions 1 to 7.
-		int post = snake_length - scissors_cut_amount;
+		int new_length = snake_length - scissors_cut_amount;
 		is_scissors = false;
-		GameObject[] pup = GameObject.FindGameObjectsWithTag ("Follower");
-		foreach (GameObject go in pup) {
-			if (go.GetComponent<FollowerController> ().follow && go.GetComponent<FollowerController>().pos_in_queue > post) {
+		GameObject[] followers = GameObject.FindGameObjectsWithTag ("Follower");
+		foreach (GameObject go in followers) {
+			if (go.GetComponent<FollowerController> ().follow && go.GetComponent<FollowerController>().pos_in_queue > new_length) {
 				Destroy (go);
 			}
 		}
