@@ -36,7 +36,7 @@ public class FreeGiftManager : MonoBehaviour {
 			System.TimeSpan tsc = next_fg_time.Subtract (System.DateTime.Now);
 
 			t_next_free_gift_in.GetComponent<UnityEngine.UI.Text> ().text = 
-				HelperTools.timeStringHMS ((float)(tsc.TotalSeconds));
+				HelperTools.timeStringHMS ((float)tsc.TotalSeconds);
 		}
 
 		if (btn_show_free_gift.activeInHierarchy==false && next_fg_time<=System.DateTime.Now) {
